@@ -97,16 +97,15 @@ namespace JALNEDOR.InGenious.Installer.UI.Combined
                 if (!string.IsNullOrEmpty(e.Data))
                 {
                     UpdateProgress(e.Data);
+                    isSuccess = false;
                 }
-
-                isSuccess = false;
             };
 
             proc.Start();
 
             // To avoid deadlocks, always read the output stream first and then wait.
             proc.BeginOutputReadLine();
-            proc.WaitForExit();
+            proc.BeginErrorReadLine();
             proc.WaitForExit();
             proc.Close();
 
