@@ -8,12 +8,6 @@ namespace JALNEDOR.InGenious.Installer.UI.Example
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 3)
-            {
-                Console.WriteLine("Usage: <service name> <user> <password>");
-                return 1;
-            }
-
             CalneRelApps.IsInGeniousInstalled = AppHelper.IsAppInstalled(args[0]);
             CalneRelApps.IsE360Installed = AppHelper.IsE360AppInstalled();
             Console.WriteLine($"InGenious installed: {CalneRelApps.IsInGeniousInstalled}");

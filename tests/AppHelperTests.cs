@@ -27,7 +27,7 @@ namespace JALNEDOR.InGenious.Installer.UI.Tests
                 Assert.False(AppHelper.IsE360AppInstalled());
 
                 var configFile = Path.Combine(Constants.Utility.GetProgramFilesFolder() + AppConstants.COMMONS_FOLDER_PATH, AppConstants.CONFIG_FILE_NAME);
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(configFile)));
+                Directory.CreateDirectory(Path.GetDirectoryName(configFile));
 
                 File.WriteAllText(configFile, "{ \"CF360_InstallationPath\": \"C:\\\\CalneRel\\\\E360\" }");
                 Assert.True(AppHelper.IsE360AppInstalled());

@@ -12,7 +12,6 @@ namespace JALNEDOR.InGenious.Installer.UI.Utility
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = method;
-                request.Accept = "application/json";
 
                 if (!string.IsNullOrEmpty(body))
                 {
