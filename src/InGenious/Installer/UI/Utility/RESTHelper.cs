@@ -10,7 +10,7 @@ namespace JALNEDOR.InGenious.Installer.UI.Utility
         {
             try
             {
-                var request = (HttpWebRequest)WebRequest.Create(url);
+                var request = WebRequest.Create(url);
                 request.Method = method;
 
                 if (!string.IsNullOrEmpty(body))
